@@ -92,8 +92,8 @@ public class FData : IEnumerable, IEnumerator {
     }   
     [SqlFunction(FillRowMethodName="FillRow",
                     TableDefinition="next int, prev int")]
-    public static IEnumerable Fibonacci(int a, int b, int c) {
-        return new FData(a, b, c);
+    public static IEnumerable Fibonacci(int a, int b, int count) {
+        return new FData(a, b, count);
     }
     public static void FillRow(Object obj, out int nextout, out int prevout) {
         FData fd = (FData)obj;
